@@ -76,9 +76,6 @@ namespace WeldaRel
 
             if (logger != null)
             {
-                // PressureKPa is set here whatever the unit; for mmHg input it also holds the mmHg
-                // figure, with PressureMmHg set as well below.
-                logger.PressureKPa = pressure;
                 logger.TemperatureCelsius = vaporTemp;
                 logger.BigA = bigA;
                 logger.AETcelsius = res;
@@ -99,20 +96,17 @@ namespace WeldaRel
         {
             //vstup je v F, prevedu na Celsius
             double vaporTempCelsius = UnitConvertor.ConvertToCelsius(vaporTemp);
-            // Null is passed on so the inner call does not overwrite the fields this method
-            // records; BigA and TemperatureCelsius stay unset here.
+            // The inner call records TemperatureCelsius, BigA, the pressure and AETcelsius.
             double resInCelsius = CalculateInCelsius(vaporTempCelsius
                 , pressure
                 , presureIsIn_kPa
-                , null);
+                , logger);
             
             double fahrenheit = UnitConvertor.ConvertToFahrenheit(resInCelsius);
 
 
             if (logger != null)
             {
-                // The pressure goes to PressureKPa whatever unit the flag names.
-                logger.PressureKPa = pressure;
                 logger.TemperatureFahrenheit = vaporTemp;
                 logger.AETcelsius = resInCelsius;
                 logger.AETfahrenheit = fahrenheit;
