@@ -69,8 +69,7 @@ namespace WeldaRel
 
             var denominator = firstPart + secondPart - thirdPart;
 
-            var enumerator = tL;
-            var res = enumerator/denominator - 273.1;
+            var res = tL/denominator - 273.1;
 
 
 
